@@ -1,0 +1,4 @@
+namespace Celeste.Mod.WhirlingInRags;
+
+public class WhirlingInRagsModuleSession : EverestModuleSession {
+}
