@@ -1,5 +1,3 @@
-using Celeste.Mod.WhirlingInRags.Cutscenes;
-using Monocle;
 using System;
 
 namespace Celeste.Mod.WhirlingInRags;

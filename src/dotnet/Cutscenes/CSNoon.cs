@@ -1,11 +1,8 @@
 using Celeste.Mod.Entities;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Graphics;
 using Monocle;
 using System;
 using System.Collections;
-using System.Linq;
-
 
 namespace Celeste.Mod.WhirlingInRags.Cutscenes;
 
