@@ -65,6 +65,7 @@ namespace Celeste {
     }
 
     public class Player : Entity {
+        public const int StNormal = 0, StDummy = 11;
         public StateMachine StateMachine = new();
         public Sprite Sprite = new();
         public bool ForceCameraUpdate, DummyAutoAnimate;

@@ -14,7 +14,7 @@ public class NoonTests {
         CSNoon noon = new();
         level.Add(noon);
         level.Update();
-        Assert.Equal(11, player.StateMachine.State);
+        Assert.Equal(Player.StDummy, player.StateMachine.State);
         Assert.True(level.PauseLock);
         Vector2? atFade = null;
         for (int frame = 0; frame < 3600 && level.Entities.Contains(noon); frame++) {
@@ -23,7 +23,7 @@ public class NoonTests {
         }
         Assert.True(Vector2.Distance(atFade.Value, new(40, -180)) < 0.01f);
         Assert.True(level.Camera.Position.Length() < 0.01f);
-        Assert.Equal(0, player.StateMachine.State);
+        Assert.Equal(Player.StNormal, player.StateMachine.State);
         Assert.False(level.PauseLock);
         Assert.Contains("WhirlingInRagsNoonEnd", level.Session.Flags);
     }

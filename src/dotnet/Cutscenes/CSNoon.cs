@@ -18,7 +18,7 @@ public class CSNoon : CutsceneEntity {
         if (player is null) yield break;
 
         player.ForceCameraUpdate = true;
-        player.StateMachine.State = 11; // Force dummy state
+        player.StateMachine.State = Player.StDummy; // Force dummy state
         player.StateMachine.Locked = false;
         level.PauseLock = true;
         level.Session.SetFlag("WhirlingInRagsNoonStart");
@@ -57,7 +57,7 @@ public class CSNoon : CutsceneEntity {
         Player player = level.Tracker.GetEntity<Player>();
         if (player is null) return;
 
-        player.StateMachine.State = 0;
+        player.StateMachine.State = Player.StNormal;
         player.StateMachine.Locked = false;
         level.PauseLock = false;
         level.Session.SetFlag("WhirlingInRagsNoonEnd");
