@@ -50,7 +50,6 @@ public class CSNoon : CutsceneEntity {
         yield return null;
 
         EndCutscene(level, true);
-        EndCutscene(level, true);
     }
 
     public override void OnEnd(Level level) {
