@@ -15,7 +15,7 @@ namespace Monocle {
 
     public class Camera { public Vector2 Position; }
     public class StateMachine { public int State; public bool Locked; }
-    public class Sprite { public void Play(string id, bool restart, bool randomizeFrame) { } }
+    public class Sprite { public void Play(string id) { } }
 
     public class Entity {
         public Vector2 Position;

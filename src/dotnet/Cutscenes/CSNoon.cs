@@ -24,7 +24,7 @@ public class CSNoon : CutsceneEntity {
         level.Session.SetFlag("WhirlingInRagsNoonStart");
 
         player.DummyAutoAnimate = false; // Prevent auto-idle flag
-        player.Sprite.Play("sitDown", false, false);
+        player.Sprite.Play("sitDown");
 
         player.ForceCameraUpdate = false;
 
@@ -67,7 +67,7 @@ public class CSNoon : CutsceneEntity {
         Vector2 from = Level.Camera.Position;
         for (float t = 0; t < 1f; t += Engine.DeltaTime / duration) {
             yield return null;
-            Level.Camera.Position = from + (to - from) * ease.Invoke(Math.Min(t, 1f));
+            Level.Camera.Position = from + (to - from) * ease(Math.Min(t, 1f));
         }
     }
 }
